@@ -1,0 +1,11 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace IdentityService.SDK.Models.Commands;
+
+public class SetUserProfilePrivacyCommand
+{
+    
+    public Guid UserProfileId { get; set; }
+    
+    public bool IsPublic { get; set; }
+}
