@@ -1,0 +1,9 @@
+namespace IdentityService.SDK.Models.Enums;
+
+public enum ExperienceType
+{
+    FullTime,
+    PartTime,
+    Internship,
+    Volunteer
+}

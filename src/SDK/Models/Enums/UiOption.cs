@@ -1,0 +1,8 @@
+namespace IdentityService.SDK.Models.Enums;
+
+public enum UiOption
+{
+    Hidden,
+    Optional,
+    Required
+}

@@ -1,0 +1,9 @@
+namespace IdentityService.SDK.Models;
+
+public class TechnicalLevelDto
+{
+    public Guid Id { get; set; }
+    public string Name { get; set; } = null!;
+    public string NameAlt { get; set; } = null!;
+    public bool IsActive { get; set; }
+}
