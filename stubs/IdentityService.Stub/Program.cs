@@ -23,6 +23,9 @@ var profiles = new ConcurrentDictionary<Guid, UserProfileDto>();
 var accounts = new ConcurrentDictionary<string, UserIdentityDto>();
 var smsCodes = new ConcurrentDictionary<string, string>();
 var files = new ConcurrentDictionary<string, (byte[] Bytes, string ContentType)>();
+var accesses = new ConcurrentBag<AddUserProfileAccessCommand>();
+var visitorAccesses = new ConcurrentBag<CreateVisitorAccessCommand>();
+var certificates = new ConcurrentDictionary<Guid, CertificateDto>();
 
 var jsonOptions = app.Services.GetRequiredService<IOptions<JsonOptions>>().Value.SerializerOptions;
 var lookups = JsonSerializer.Deserialize<Lookups>(
@@ -79,7 +82,9 @@ IResult OnProfile(Guid id, Func<UserProfileDto, object> change)
 }
 
 api.MapGet("/user-profiles/{userId}", (string userId) => profiles.Values
-    .Where(p => p.UserId == userId)
+    .Where(p => p.UserId == userId
+                || accesses.Any(a => a.UserId == userId && a.UserProfileId == p.Id)
+                || visitorAccesses.Any(v => v.ReferenceKey == userId && v.GrantedById == p.UserId))
     .Select(p =>
     {
         p.User = accounts.GetOrAdd(p.UserId, id => new UserIdentityDto { Id = id });
@@ -166,6 +171,37 @@ api.MapPost("/user-profiles/projects", (AddUserProfileProjectCommand c) => OnPro
     p => AddSection(p.UserProfileProjects, c, new UserProfileProjectDto { Id = Guid.NewGuid() })));
 api.MapPost("/user-profiles/trainings", (AddUserProfileTrainingCommand c) => OnProfile(c.UserProfileId,
     p => AddSection(p.UserProfileTrainings, c, new UserProfileTrainingDto { Id = Guid.NewGuid() })));
+
+// Resumes: profiles granted to a user, or to a visitor by reference key
+api.MapPost("/user-profiles/accesses", (AddUserProfileAccessCommand c) => OnProfile(c.UserProfileId, _ =>
+{
+    accesses.Add(c);
+    return Results.NoContent();
+}));
+api.MapPost("/user-profiles/visitor-accesses", (CreateVisitorAccessCommand c) =>
+{
+    visitorAccesses.Add(c);
+    return Results.NoContent();
+});
+
+// Certificates
+api.MapPost("/certificates", (CreateCertificateCommand c) =>
+{
+    var certificate = Copy(c, new CertificateDto
+    {
+        Id = Guid.NewGuid(),
+        VerificationCode = Convert.ToHexString(RandomNumberGenerator.GetBytes(8)),
+        IssueDate = DateTimeOffset.UtcNow,
+        UserProfileId = c.ProfileId
+    });
+    return certificates[certificate.Id] = certificate;
+});
+api.MapPut("/certificates", (UpdateCertificateCommand c) =>
+{
+    if (!certificates.TryGetValue(c.Id, out var certificate)) return Results.NotFound();
+    Copy(c, certificate).UserProfileId = c.ProfileId;
+    return Results.Ok(certificate);
+});
 
 // Account. UpdateUserEmailCommand and UpdateUserMobileCommand can't be bound by System.Text.Json
 // (constructor parameter "id", property UserId): their bodies are read as AccountBody.
