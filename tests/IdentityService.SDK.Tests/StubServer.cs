@@ -68,3 +68,23 @@ public class StubServer : WebApplicationFactory<Program>
             throw new NotSupportedException();
     }
 }
+
+// A test class against the stand-in, for one new user whose signed-in token the stand-in issued.
+public abstract class StubTests(StubServer stub) : IClassFixture<StubServer>, IAsyncLifetime
+{
+    protected readonly StubServer Stub = stub;
+    protected readonly string UserId = Guid.NewGuid().ToString();
+    protected string? UserToken;
+
+    public async Task InitializeAsync() => UserToken = await Stub.TokenAsync();
+
+    public Task DisposeAsync() => Task.CompletedTask;
+
+    protected T UserApi<T>() where T : notnull =>
+        StubServer.Caller(s => s.SetupIdentityServiceApi(Stub.Url), UserToken).GetRequiredService<T>();
+
+    protected Task<Models.UserProfileDto> AddProfile(string firstName) =>
+        UserApi<IUsersApi>().AddUserProfile(new Models.Commands.AddUserProfileCommand(UserId, firstName, "Fahad",
+            "Alqahtani", "Male", new DateOnly(2001, 5, 1), Guid.NewGuid(), "1012345678", firstName + "En", "FahadEn",
+            "AlqahtaniEn", Guid.NewGuid(), Guid.NewGuid(), Guid.NewGuid(), "0500000001", "0500000002"));
+}

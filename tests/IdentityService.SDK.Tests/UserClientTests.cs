@@ -7,32 +7,17 @@ using Refit;
 namespace IdentityService.SDK.Tests;
 
 // The jobs of SetupIdentityServiceApi(baseUrl), for a signed-in user, against the stand-in.
-public class UserClientTests(StubServer stub) : IClassFixture<StubServer>, IAsyncLifetime
+public class UserClientTests(StubServer stub) : StubTests(stub)
 {
-    private readonly string _userId = Guid.NewGuid().ToString();
-    private string? _userToken;
-
-    public async Task InitializeAsync() => _userToken = await stub.TokenAsync();
-
-    public Task DisposeAsync() => Task.CompletedTask;
-
-    private T Api<T>() where T : notnull =>
-        StubServer.Caller(s => s.SetupIdentityServiceApi(stub.Url), _userToken).GetRequiredService<T>();
-
-    private Task<Models.UserProfileDto> AddProfile(IUsersApi users, string firstName) =>
-        users.AddUserProfile(new AddUserProfileCommand(_userId, firstName, "Fahad", "Alqahtani", "Male",
-            new DateOnly(2001, 5, 1), Guid.NewGuid(), "1012345678", firstName + "En", "FahadEn", "AlqahtaniEn",
-            Guid.NewGuid(), Guid.NewGuid(), Guid.NewGuid(), "0500000001", "0500000002"));
-
     [Fact]
     public async Task Profiles_are_added_updated_and_read_back()
     {
-        var users = Api<IUsersApi>();
-        var first = await AddProfile(users, "Sara");
-        var second = await AddProfile(users, "Nora");
-        var userGuid = Guid.Parse(_userId);
+        var users = UserApi<IUsersApi>();
+        var first = await AddProfile("Sara");
+        var second = await AddProfile("Nora");
+        var userGuid = Guid.Parse(UserId);
 
-        await users.UpdateUserProfile(new UpdateUserProfileCommand(first.Id, _userId, "Sarah", "Fahad", "Alqahtani",
+        await users.UpdateUserProfile(new UpdateUserProfileCommand(first.Id, UserId, "Sarah", "Fahad", "Alqahtani",
             "Female", null, "SarahEn", "FahadEn", "AlqahtaniEn", Guid.NewGuid(), null, null, "0500000003",
             guardianFirstName: "Fahad", guardianFatherName: "Ali", guardianFamilyName: "Alqahtani",
             guardianNationalId: "1000000001", guardianEmailAddress: "fahad@example.com", guardianMobile1: "0500000004",
@@ -45,7 +30,7 @@ public class UserClientTests(StubServer stub) : IClassFixture<StubServer>, IAsyn
             { UserProfileId = first.Id, Key = "hobby", Value = "chess" });
         await users.SetUserProfileActivity(new SetUserProfileActivityCommand(userGuid, second.Id));
 
-        var profiles = await users.GetUserProfiles(_userId);
+        var profiles = await users.GetUserProfiles(UserId);
 
         var updated = Assert.Single(profiles, p => p.Id == first.Id);
         Assert.Equal("Sarah", updated.FirstName);
@@ -66,9 +51,9 @@ public class UserClientTests(StubServer stub) : IClassFixture<StubServer>, IAsyn
     [Fact]
     public async Task Profile_sections_are_added_and_the_education_updated()
     {
-        var users = Api<IUsersApi>();
-        var profile = await AddProfile(users, "Reem");
-        var userGuid = Guid.Parse(_userId);
+        var users = UserApi<IUsersApi>();
+        var profile = await AddProfile("Reem");
+        var userGuid = Guid.Parse(UserId);
 
         var education = await users.AddUserProfileEducation(new AddUserProfileEducationCommand(userGuid, profile.Id,
             Guid.NewGuid(), null, null, "Engineering", "", "Software", 4.5m, 5m, 2019, false, false, 2024));
@@ -86,7 +71,7 @@ public class UserClientTests(StubServer stub) : IClassFixture<StubServer>, IAsyn
         await users.AddUserProfileTraining(new AddUserProfileTrainingCommand(userGuid, profile.Id, "Cloud", "AWS",
             new DateOnly(2022, 1, 1), new DateOnly(2022, 2, 1)));
 
-        var read = Assert.Single(await users.GetUserProfiles(_userId));
+        var read = Assert.Single(await users.GetUserProfiles(UserId));
 
         var readEducation = Assert.Single(read.UserProfileEducations);
         Assert.Equal((education.Id, "Networks", 4.8m), (readEducation.Id, readEducation.Speciality, readEducation.Grade));
@@ -100,31 +85,31 @@ public class UserClientTests(StubServer stub) : IClassFixture<StubServer>, IAsyn
     [Fact]
     public async Task Account_email_and_mobile_show_in_the_profile_user()
     {
-        var users = Api<IUsersApi>();
-        var account = Api<IIdentityServerUserApi>();
-        await AddProfile(users, "Huda");
+        var users = UserApi<IUsersApi>();
+        var account = UserApi<IIdentityServerUserApi>();
+        await AddProfile("Huda");
 
-        await account.UpdateUserEmail(new UpdateUserEmailCommand(Guid.Parse(_userId), "huda@example.com"));
-        await account.UpdateUserMobile(new UpdateUserMobileCommand(Guid.Parse(_userId), "0555555555"));
+        await account.UpdateUserEmail(new UpdateUserEmailCommand(Guid.Parse(UserId), "huda@example.com"));
+        await account.UpdateUserMobile(new UpdateUserMobileCommand(Guid.Parse(UserId), "0555555555"));
         await account.CreateSmsOtp(new CreateSmsOtpCommand("0555555555"));
 
-        var user = Assert.Single(await users.GetUserProfiles(_userId)).User;
-        Assert.Equal((_userId, "huda@example.com", "0555555555"), (user.Id, user.Email, user.PhoneNumber));
+        var user = Assert.Single(await users.GetUserProfiles(UserId)).User;
+        Assert.Equal((UserId, "huda@example.com", "0555555555"), (user.Id, user.Email, user.PhoneNumber));
     }
 
     [Fact]
     public async Task A_caller_with_no_signed_in_token_is_refused()
     {
-        var users = StubServer.Caller(s => s.SetupIdentityServiceApi(stub.Url)).GetRequiredService<IUsersApi>();
+        var users = StubServer.Caller(s => s.SetupIdentityServiceApi(Stub.Url)).GetRequiredService<IUsersApi>();
 
-        var error = await Assert.ThrowsAsync<ApiException>(() => users.GetUserProfiles(_userId));
+        var error = await Assert.ThrowsAsync<ApiException>(() => users.GetUserProfiles(UserId));
         Assert.Equal(HttpStatusCode.Unauthorized, error.StatusCode);
     }
 
     [Fact]
     public async Task Lookups_are_read()
     {
-        var shared = Api<ISharedApi>();
+        var shared = UserApi<ISharedApi>();
 
         var countries = await shared.GetCountries();
         Assert.NotEmpty(countries);
@@ -142,7 +127,7 @@ public class UserClientTests(StubServer stub) : IClassFixture<StubServer>, IAsyn
     [Fact]
     public async Task A_file_is_uploaded_and_downloaded()
     {
-        var files = Api<IFilesApi>();
+        var files = UserApi<IFilesApi>();
         var bytes = Enumerable.Range(0, 3000).Select(i => (byte)i).ToArray();
 
         var name = await files.UploadFile(new StreamPart(new MemoryStream(bytes), "cv.pdf", "application/pdf"));
