@@ -38,7 +38,7 @@ public class UserProfileDto
         {
             if (Birthdate == null) return false;
 
-            return (DateOnly.FromDateTime(DateTime.Today).Year - Birthdate.Value.Year) <= 17;
+            return Birthdate.Value > DateOnly.FromDateTime(DateTime.Today).AddYears(-18);
         }
     }
 
